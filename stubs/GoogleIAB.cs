@@ -55,7 +55,11 @@ public static class GoogleIAB
 		}
 		else
 		{
-			manager.Answer(() => GoogleIABManager.purchaseFailedEvent("unpaid", 1));
+			manager.Answer(() =>
+			{
+				Debug.Log("GoogleIAB: purchase " + sku + " failed, unpaid");
+				GoogleIABManager.purchaseFailedEvent("unpaid", 1);
+			});
 		}
 	}
 }
