@@ -91,7 +91,7 @@ public static class Scene
 		return group;
 	}
 
-	static Vector2 Centre(string name)
+	public static Vector2 Centre(string name)
 	{
 		Rect rect = GameObject.Find(name).guiTexture.GetScreenRect();
 		return new Vector2(rect.x + rect.width / 2, rect.y + rect.height / 2);
