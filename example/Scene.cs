@@ -32,7 +32,7 @@ public static class Scene
 		Transform levelsparent = Page("LevelsDrag", .34f, 1, "Level1", "Level2", "Level3", "Level4", "Level5", "Level6", "Level7", "Level8", "Level9", "Level10");
 		Transform upgradegroup = Page("Upgradegroup", .02f, .08f, "Upgradehome", "Upgrademoregames", "Upgradebuy", "Select", "Previous", "Next", "Status", "Trainname");
 		Transform storegroup = Page("Storegroup", .02f, .08f, "Storemoregames", "Storehome", "Noads", "Unlockalllevelss", "Unlockalltrains", "Storetitle");
-		Transform others = Page("Others", .5f, 0, "Menubg", "Footerup", "Footerdown", "restore", "btn1", "btn2", "btn3");
+		Page("Others", .5f, 0, "Menubg", "Footerup", "Footerdown", "restore", "btn1", "btn2", "btn3");
 		GameObject.Find("UnlockAllLevels").transform.position = new Vector3(.5f, .2f, 0);
 		GameObject.Find("UnlockAllTrains").transform.position = new Vector3(.58f, .2f, 0);
 		GameObject.Find("Menubg").transform.position = new Vector3(0, 0, 0);
