@@ -549,7 +549,7 @@ public class Menu: MonoBehaviour
 	/// </summary>
 	void Fadein()
 	{
-		iTween.FadeTo(GameObject.Find("Facebooks"),iTween.Hash("alpha", 0.5f, "time",1, "dealy",0.01f, "easetype","easeOutExpo"));
+		iTween.FadeTo(GameObject.Find("Facebooks"),iTween.Hash("alpha", 0.5f, "time",1, "delay",0.01f, "easetype","easeOutExpo"));
 		iTween.FadeTo(GameObject.Find("Levelplay"),iTween.Hash("alpha", 0, "time",0.1f, "delay",0.25, "easetype","easeOutExpo"));
 		iTween.FadeTo(GameObject.Find("Level1"),iTween.Hash("alpha", 0, "time",0.1f, "delay",0.1f, "easetype","easeOutExpo"));
 		iTween.FadeTo(GameObject.Find("Level2"),iTween.Hash("alpha", 0, "time",0.1f, "delay",0.1f, "easetype","easeOutExpo"));

@@ -35,7 +35,7 @@ private GameObject Bribevia, Footerup, Footerdwon, Sound, Setmoregames, Sethome,
 	iTween.MoveTo(Sethome, iTween.Hash("y",0.04, "time",.25, "delay",1.95,"easetype",iTween.EaseType.easeOutExpo));
 	iTween.MoveTo(Facebook, iTween.Hash("y",0.067, "time",.25, "delay",2.25,"easetype",iTween.EaseType.easeOutExpo));
 	iTween.MoveTo(Title, iTween.Hash("y",0.93, "time",1, "delay",1.5,"easetype",iTween.EaseType.easeOutExpo));
-	iTween.FadeTo(Facebook, iTween.Hash("alpha",1.0f, "time",.25,"dealy",3,"easetype",iTween.EaseType.easeOutExpo));
+	iTween.FadeTo(Facebook, iTween.Hash("alpha",1.0f, "time",.25,"delay",3,"easetype",iTween.EaseType.easeOutExpo));
 	}
 	
 	
