@@ -5,7 +5,7 @@ public class Settings : MonoBehaviour
 
 public static Settings mee;
 
-private GameObject Bribevia, Footerup, Footerdwon, Sound, Setmoregames, Sethome, Facebook, Title;
+private GameObject Bribevia, Footerup, Footerdown, Sound, Setmoregames, Sethome, Facebook, Title;
 	
 	// Use this for initialization
 	void Start () 
@@ -14,7 +14,7 @@ private GameObject Bribevia, Footerup, Footerdwon, Sound, Setmoregames, Sethome,
 
 	Bribevia = GameObject.Find("Bribevia");
 	Footerup = GameObject.Find("Footerup");
-	Footerdwon = GameObject.Find("Footerdown");
+	Footerdown = GameObject.Find("Footerdown");
 	Sound = GameObject.Find("Sound");
 	Setmoregames = GameObject.Find("Setmoregames");
 	Sethome = GameObject.Find("Sethome");
@@ -29,7 +29,7 @@ private GameObject Bribevia, Footerup, Footerdwon, Sound, Setmoregames, Sethome,
 	iTween.FadeTo(Bribevia, iTween.Hash("alpha",.5, "time",1, "delay",1.5,"easetype",iTween.EaseType.easeOutExpo));
 	
 	iTween.MoveTo(Footerup, iTween.Hash("y",.9, "time",.25, "delay",1.75,"easetype",iTween.EaseType.easeOutExpo));
-	iTween.MoveTo(Footerdwon, iTween.Hash("y",.03, "time",.25, "delay",1.75,"easetype",iTween.EaseType.easeOutExpo));
+	iTween.MoveTo(Footerdown, iTween.Hash("y",.03, "time",.25, "delay",1.75,"easetype",iTween.EaseType.easeOutExpo));
 	iTween.MoveTo(Sound, iTween.Hash("y",0.04, "time",.25, "delay",1.95,"easetype",iTween.EaseType.easeOutExpo));
 	iTween.MoveTo(Setmoregames.gameObject, iTween.Hash("y",0.04, "time",.25, "delay",1.85,"easetype",iTween.EaseType.easeOutExpo));
 	iTween.MoveTo(Sethome, iTween.Hash("y",0.04, "time",.25, "delay",1.95,"easetype",iTween.EaseType.easeOutExpo));
@@ -44,7 +44,7 @@ private GameObject Bribevia, Footerup, Footerdwon, Sound, Setmoregames, Sethome,
 	iTween.MoveTo(Bribevia, iTween.Hash("y", -1.5, "time", 0.29f, "delay", .5, "easetype", iTween.EaseType.easeInExpo));
 	iTween.FadeTo(Bribevia, iTween.Hash("alpha", 0, "time", 0.2, "delay", 0.3, "easetype", iTween.EaseType.easeInExpo));
 	iTween.MoveTo(Footerup, iTween.Hash("y", 1.5, "time", 0.29f, "delay", .5, "easetype", iTween.EaseType.easeInExpo));
-	iTween.MoveTo(Footerdwon, iTween.Hash("y", -1.5, "time", 0.25f, "delay", .3, "easetype", iTween.EaseType.easeInExpo));
+	iTween.MoveTo(Footerdown, iTween.Hash("y", -1.5, "time", 0.25f, "delay", .3, "easetype", iTween.EaseType.easeInExpo));
 	iTween.MoveTo(Sound, iTween.Hash("y", -1.5, "time", 0.29f, "delay", .5, "easetype", iTween.EaseType.easeInExpo));
 	iTween.MoveTo(Setmoregames, iTween.Hash("y", -1.5, "time", 0.29f, "delay", .5, "easetype", iTween.EaseType.easeInExpo));
 	iTween.MoveTo(Sethome, iTween.Hash("y", -1.5, "time", 0.29f, "delay", .5, "easetype", iTween.EaseType.easeInExpo));
