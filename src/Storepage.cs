@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class Storepage : MonoBehaviour {
-private GameObject Footerup, Footerdown, Storetitle, Noads, unlockalllevelss, Unlockalltrainss, Storemoregames, Storehome, restore;
+private GameObject Footerup, Footerdown, Storetitle, Noads, unlockalllevels, Unlockalltrains, Storemoregames, Storehome, restore;
 
 public static bool onTimeclick ;
 public GUITexture btn1, btn2, btn3;
@@ -22,8 +22,8 @@ Footerup = GameObject.Find("Footerup");
 Footerdown = GameObject.Find("Footerdown");
 Storetitle = GameObject.Find("Storetitle");
 Noads = GameObject.Find("Noads");
-unlockalllevelss = GameObject.Find("Unlockalllevelss");
-Unlockalltrainss = GameObject.Find("Unlockalltrains");
+unlockalllevels = GameObject.Find("Unlockalllevelss");
+Unlockalltrains = GameObject.Find("Unlockalltrains");
 Storemoregames = GameObject.Find("Storemoregames");
 Storehome = GameObject.Find("Storehome");
 restore = GameObject.Find("restore");
@@ -49,13 +49,13 @@ void checkLocks(){
 	
 	if(PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >=11 ){
 					
-					iTween.FadeTo(unlockalllevelss.gameObject, iTween.Hash("alpha",.2, "time",.25, "delay",.25));
+					iTween.FadeTo(unlockalllevels.gameObject, iTween.Hash("alpha",.2, "time",.25, "delay",.25));
 	}
 	
 	if(PlayerPrefs.GetString(gameEnum.Train2unlocked) == "true" && PlayerPrefs.GetString (gameEnum.Train3unlocked) =="true" &&
 	PlayerPrefs.GetString(gameEnum.Train4unlocked) == "true" &&  PlayerPrefs.GetString (gameEnum.Train5unlocked) =="true" ){
 					
-					iTween.FadeTo(Unlockalltrainss.gameObject, iTween.Hash("alpha",.2, "time",.25, "delay",.25));
+					iTween.FadeTo(Unlockalltrains.gameObject, iTween.Hash("alpha",.2, "time",.25, "delay",.25));
 	}
 }
 	
@@ -70,7 +70,7 @@ void checkLocks(){
 		
 		if(purchase.productId == "com.obrono.trainsim2015.unlockalllevels"){
 			PlayerPrefs.SetInt (gameEnum.LevelsUnlocked, 11);
-			iTween.FadeTo(unlockalllevelss.gameObject, iTween.Hash("alpha",.2, "time",.25, "delay",.25));
+			iTween.FadeTo(unlockalllevels.gameObject, iTween.Hash("alpha",.2, "time",.25, "delay",.25));
 		
 		}
 		if(purchase.productId == "com.obrono.trainsim2015.unlockalltrains"){
@@ -78,7 +78,7 @@ void checkLocks(){
                 PlayerPrefs.SetString(gameEnum.Train3unlocked, "true");
                 PlayerPrefs.SetString(gameEnum.Train4unlocked, "true");
                 PlayerPrefs.SetString(gameEnum.Train5unlocked, "true");
-			iTween.FadeTo(Unlockalltrainss.gameObject, iTween.Hash("alpha",.2, "time",.25, "delay",.25));
+			iTween.FadeTo(Unlockalltrains.gameObject, iTween.Hash("alpha",.2, "time",.25, "delay",.25));
 		
 		}
 		checkLocks();
@@ -150,7 +150,7 @@ GoogleIAB.queryInventory( skus );
 					}
 			}
             
-		if(Unlockalltrainss.guiTexture.GetScreenRect().Contains(pos))
+		if(Unlockalltrains.guiTexture.GetScreenRect().Contains(pos))
 			{
             if(PlayerPrefs.GetString(gameEnum.Train2unlocked) != "true" || PlayerPrefs.GetString (gameEnum.Train3unlocked) !="true" ||
 				PlayerPrefs.GetString(gameEnum.Train4unlocked) != "true" ||  PlayerPrefs.GetString (gameEnum.Train5unlocked) !="true" ){
@@ -161,7 +161,7 @@ GoogleIAB.queryInventory( skus );
 					}
             }
 			}
-			if(unlockalllevelss.guiTexture.GetScreenRect().Contains(pos))
+			if(unlockalllevels.guiTexture.GetScreenRect().Contains(pos))
 			{
             if(!onTimeclick && PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) <= 10){
             Debug.Log("unlockalllevels");
@@ -185,8 +185,8 @@ GoogleIAB.queryInventory( skus );
 
 	iTween.MoveTo(Storetitle, iTween.Hash("y",.93, "time",.5, "delay",1.25,"easetype",iTween.EaseType.easeOutExpo));
 	iTween.MoveTo(Noads, iTween.Hash("y",.3, "time",.5, "delay",1.25,"easetype",iTween.EaseType.easeOutExpo));
-			iTween.MoveTo(unlockalllevelss, iTween.Hash("y",.3, "time",.5, "delay",1.25,"easetype",iTween.EaseType.easeOutExpo));
-	iTween.MoveTo(Unlockalltrainss, iTween.Hash("y",.3, "time",.5, "delay",1.25,"easetype",iTween.EaseType.easeOutExpo));
+			iTween.MoveTo(unlockalllevels, iTween.Hash("y",.3, "time",.5, "delay",1.25,"easetype",iTween.EaseType.easeOutExpo));
+	iTween.MoveTo(Unlockalltrains, iTween.Hash("y",.3, "time",.5, "delay",1.25,"easetype",iTween.EaseType.easeOutExpo));
 	iTween.MoveTo(Storemoregames, iTween.Hash("y",0.01, "time",.5, "delay",1.35,"easetype",iTween.EaseType.easeOutExpo));
 	iTween.MoveTo(Storehome, iTween.Hash("y",0.01, "time",.5, "delay",1.35,"easetype",iTween.EaseType.easeOutExpo));
 	iTween.MoveTo(btn1.gameObject, iTween.Hash("y",.340, "time",.5, "delay",1.25,"easetype",iTween.EaseType.easeOutExpo));
@@ -204,8 +204,8 @@ GoogleIAB.queryInventory( skus );
 	
 	iTween.MoveTo(Storetitle, iTween.Hash("y",1.5, "time",.25f, "delay",.25,"easetype",iTween.EaseType.easeInExpo));
 	iTween.MoveTo(Noads, iTween.Hash("y",-1.5, "time",.25, "delay",.25,"easetype",iTween.EaseType.easeInExpo));
-	iTween.MoveTo(unlockalllevelss, iTween.Hash("y",-1.5, "time",.25, "delay",.25,"easetype",iTween.EaseType.easeInExpo));
-	iTween.MoveTo(Unlockalltrainss, iTween.Hash("y",-1.5, "time",.25, "delay",.25,"easetype",iTween.EaseType.easeInExpo));
+	iTween.MoveTo(unlockalllevels, iTween.Hash("y",-1.5, "time",.25, "delay",.25,"easetype",iTween.EaseType.easeInExpo));
+	iTween.MoveTo(Unlockalltrains, iTween.Hash("y",-1.5, "time",.25, "delay",.25,"easetype",iTween.EaseType.easeInExpo));
 	iTween.MoveTo(Storemoregames.gameObject, iTween.Hash("y",-1.5, "time",.25, "delay",.25,"easetype",iTween.EaseType.easeInExpo));
 	iTween.MoveTo(Storehome, iTween.Hash("y",-1.5, "time",.25, "delay",.25,"easetype",iTween.EaseType.easeInExpo));
 	iTween.MoveTo(btn1.gameObject, iTween.Hash("y",-1.5, "time",.25, "delay",.25,"easetype",iTween.EaseType.easeInExpo));
