@@ -214,8 +214,8 @@ GoogleIAB.queryInventory( skus );
 	}
 
 	
-	void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight) {
-    guitextureName.pixelInset = new Rect(0, 0, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
+	void GuiTextureSizer(GUITexture guitexture, float textureWidth, float textureHeight) {
+    guitexture.pixelInset = new Rect(0, 0, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
 }
 	
 }
