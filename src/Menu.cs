@@ -96,9 +96,7 @@ public class Menu: MonoBehaviour
 			Invoke("LevelComAd",0.64f);
 			Upgradepage.mee.Upgradeup();
 		
-					int temp=0;
-					temp = Leveltarget.currentlevel + 1;
-					Levelnumber = temp;
+					Levelnumber = Leveltarget.currentlevel + 1;
 
 					islevelcomplete = false;
 				}
@@ -562,11 +560,11 @@ public class Menu: MonoBehaviour
 		iTween.FadeTo(GameObject.Find("Level9"),iTween.Hash("alpha", 0, "time",0.1f, "delay",0.1f, "easetype","easeOutExpo"));
 		iTween.FadeTo(GameObject.Find("Level10"),iTween.Hash("alpha", 0, "time",0.1f, "delay",0.1f, "easetype","easeOutExpo"));
 		iTween.FadeTo(GameObject.Find("Levelbg"),iTween.Hash("alpha", 0, "time",0.1f, "delay",0.1f, "easetype","easeOutExpo"));
-		iTween.FadeTo(GameObject.Find("Select").gameObject,iTween.Hash("alpha", 0, "time",0.1f, "delay",0.1, "easetype","easeOutExpo"));;
-		iTween.FadeTo(GameObject.Find("Status").gameObject,iTween.Hash("alpha", 0, "time",0.1f, "delay",0.1, "easetype","easeOutExpo"));;
-		iTween.FadeTo(GameObject.Find("Next").gameObject,iTween.Hash("alpha", 0, "time",0.1f, "delay",0.1, "easetype","easeOutExpo"));;
-		iTween.FadeTo(GameObject.Find("Previous").gameObject,iTween.Hash("alpha", 0, "time",0.1f, "delay",0.1, "easetype","easeOutExpo"));;
-		iTween.FadeTo(GameObject.Find("Trainname").gameObject,iTween.Hash("alpha", 0, "time",0.1, "delay",0.1, "easetype","easeOutExpo"));;
+		iTween.FadeTo(GameObject.Find("Select").gameObject,iTween.Hash("alpha", 0, "time",0.1f, "delay",0.1, "easetype","easeOutExpo"));
+		iTween.FadeTo(GameObject.Find("Status").gameObject,iTween.Hash("alpha", 0, "time",0.1f, "delay",0.1, "easetype","easeOutExpo"));
+		iTween.FadeTo(GameObject.Find("Next").gameObject,iTween.Hash("alpha", 0, "time",0.1f, "delay",0.1, "easetype","easeOutExpo"));
+		iTween.FadeTo(GameObject.Find("Previous").gameObject,iTween.Hash("alpha", 0, "time",0.1f, "delay",0.1, "easetype","easeOutExpo"));
+		iTween.FadeTo(GameObject.Find("Trainname").gameObject,iTween.Hash("alpha", 0, "time",0.1, "delay",0.1, "easetype","easeOutExpo"));
 	}
 
 	/// <summary>
