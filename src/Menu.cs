@@ -124,7 +124,7 @@ public class Menu: MonoBehaviour
 			{
 				Debug.Log( "Native Popup1");
 				MobileNativeDialog dlg = new MobileNativeDialog("Unlock All Levels", "Do you want to Unlock All Levels?");
-				dlg.OnComplete += OnDialogClose1;
+				dlg.OnComplete += OnUnlockLevelsDialogClose;
 				Levels.show_level_popup=false;
 			}
 		
@@ -132,7 +132,7 @@ public class Menu: MonoBehaviour
 			{
 				Debug.Log( "Native Popup2");
 				MobileNativeDialog dlg = new MobileNativeDialog("Unlock All Trains", "Do you want to Unlock All Trains?");
-				dlg.OnComplete += OnDialogClose2;
+				dlg.OnComplete += OnUnlockTrainsDialogClose;
 				Upgradepage.show_upgrade_popup=false;
 			}
 	}
@@ -460,7 +460,7 @@ public class Menu: MonoBehaviour
 	/// <summary>
 	/// YES starts the unlock-all-levels purchase. NO and any other result only close the dialog.
 	/// </summary>
-	void OnDialogClose1(MNDialogResult result) 
+	void OnUnlockLevelsDialogClose(MNDialogResult result) 
 		{
 			// parse result
 			switch(result) 
@@ -482,7 +482,7 @@ public class Menu: MonoBehaviour
 		/// YES starts the unlock-all-trains purchase. NO and any other result only close the
 		/// dialog.
 		/// </summary>
-		void OnDialogClose2(MNDialogResult result) 
+		void OnUnlockTrainsDialogClose(MNDialogResult result) 
 		{
 			// parse result
 			switch(result) 
